@@ -428,7 +428,7 @@ namespace BelvoLin {
         
         private void pctFracCmdBarButton_Click(object sender) {
 			alogic.SetPctDecimals(0, false, !alogic.bPctFrac, true);
-			pctFracCmdBarButton.State = alogic.bPctFrac ? ADXMsoButtonState.msoButtonDown : ADXMsoButtonState.msoButtonUp;
+			pctFracCmdBarButton.State = alogic.bPctFrac ? ADXMsoButtonState.adxMsoButtonDown : ADXMsoButtonState.adxMsoButtonUp;
         }
         
         private void pctDecimals_Change(object sender) {
