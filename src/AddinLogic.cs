@@ -175,7 +175,7 @@ namespace BelvoLin
 			}
 			mainmod.decDropDown.SelectedItemIndex = nPctDecimals;
 			mainmod.adxPctFracCheckBox.Pressed = bPctFrac;
-			mainmod.pctDecimals.ListIndex = nPctDecimals;
+			mainmod.pctDecimals.ListIndex = nPctDecimals + 1;
 			mainmod.pctFracCmdBarButton.State = 
 				bPctFrac? AddinExpress.MSO.ADXMsoButtonState.adxMsoButtonDown :
 				AddinExpress.MSO.ADXMsoButtonState.adxMsoButtonUp;

@@ -1,22 +1,93 @@
+using System;
+using Microsoft.Office.Interop.Excel;
 using Xunit;
 
 namespace BelvoLin.Tests
 {
+    /// <summary>Install, workbook activation, print and flex views, hiding and unhiding columns.</summary>
     public class ViewTests
     {
+        static readonly string NL = Environment.NewLine;
+
+        [Fact]
+        public void UnregisteredAddinIsNotLoaded()
+        {
+            Program.Register(Host.Addin, false);
+            try { Assert.DoesNotContain("ribbon", new Host().Run("print")); }
+            finally { Program.Register(Host.Addin, true); }
+            Assert.Contains("ribbon Print View", new Host().Run("print"));
+        }
+
+        [Fact]
+        public void ActivationReadsFlexViewAndFirstFormattedPercentRow()
+        {
+            string p = new Host(Host.Book(pct: "0.00%", edit: wb =>
+                wb.Worksheet("Sheet1").Cell(5, 4).Style.NumberFormat.Format = "General")).Run("print");
+            Assert.Contains("ribbon Flex View: disabled, pressed" + NL, p);
+            Assert.Contains("ribbon Print View: enabled, not pressed" + NL, p);
+            Assert.Contains("ribbon Pct as Fraction: enabled, not pressed" + NL, p);
+            Assert.Contains("bar Pct/Frac: enabled, adxMsoButtonUp" + NL, p);
+            Assert.Contains("ribbon Dec: enabled, item 2" + NL, p);
+            Assert.Contains("bar Dec: enabled, item 2" + NL, p);
+        }
+
+        [Fact]
+        public void ActivationReadsPrintViewFractionAndDisabledToggle()
+        {
+            string p = new Host(Host.Book(sig: "UncleTableSig-v0", pct: "0.0", edit: wb =>
+            {
+                wb.Worksheet("Sheet1").Column(3).Unhide();
+                wb.Worksheet("Sheet2").Column(3).Unhide();
+            })).Run("print", "bar Pct/Frac");
+            Assert.Contains("ribbon Print View: disabled, pressed" + NL, p);
+            Assert.Contains("ribbon Flex View: enabled, not pressed" + NL, p);
+            Assert.Contains("ribbon Pct as Fraction: disabled, pressed" + NL, p);
+            Assert.Contains("bar Pct/Frac: disabled, adxMsoButtonDown" + NL, p);
+            Assert.Contains("ribbon Dec: enabled, item 1" + NL, p);
+            Assert.Contains("bar Dec: enabled, item 1" + NL, p);
+            Assert.EndsWith("Pct/Frac is disabled" + NL, p);
+        }
+
         [Fact]
         public void PrintViewHidesAAndBAndShowsCOnTableSheetsOnly()
         {
+            string p = new Host().Run("ribbon Print View", "print", "bar Copy Visible");
+            Assert.Contains("sheet Sheet1, hidden columns: A B" + NL, p);
+            Assert.Contains("sheet Sheet2, hidden columns: A B" + NL, p);
+            Assert.Contains("sheet Plain, hidden columns:" + NL, p);
+            Assert.Contains("ribbon Print View: disabled, pressed" + NL, p);
+            Assert.Contains("ribbon Flex View: enabled, not pressed" + NL, p);
+            Assert.EndsWith("Copy Visible is disabled" + NL, p);
+        }
+
+        [Fact]
+        public void FlexViewFromBarHidesAAndCAndShowsB()
+        {
             var host = new Host();
-            host.Run("ribbon Print View");
-            var wb = host.Saved();
-            foreach (string s in new[] { "Sheet1", "Sheet2" })
-            {
-                Assert.True(wb.Worksheet(s).Column(1).IsHidden);
-                Assert.True(wb.Worksheet(s).Column(2).IsHidden);
-                Assert.False(wb.Worksheet(s).Column(3).IsHidden);
-            }
-            Assert.False(wb.Worksheet("Plain").Column(1).IsHidden);
+            string p = host.Run("ribbon Print View", "bar Flex View", "print");
+            Assert.Contains("sheet Sheet1, hidden columns: A C" + NL, p);
+            Assert.Contains("sheet Sheet2, hidden columns: A C" + NL, p);
+            Assert.Contains("sheet Plain, hidden columns:" + NL, p);
+            Assert.Contains("ribbon Flex View: disabled, pressed" + NL, p);
+            Assert.Contains("ribbon Print View: enabled, not pressed" + NL, p);
+            Assert.Contains("bar Copy Visible: enabled", p);
+        }
+
+        [Fact]
+        public void HideColumnsHidesEachAreaOfTheSelectionOnEveryTableSheet()
+        {
+            string p = new Host().Run("select Sheet1!E1:F1,H1", "bar Hide Cols", "print");
+            Assert.Contains("sheet Sheet1, hidden columns: C E F H" + NL, p);
+            Assert.Contains("sheet Sheet2, hidden columns: C E F H" + NL, p);
+            Assert.Contains("sheet Plain, hidden columns:" + NL, p);
+        }
+
+        [Fact]
+        public void UnhideColsShowsColumnsFromDOnAndLeavesAToC()
+        {
+            string p = new Host().Run("select Sheet2!D1:H1", "ribbon Hide Columns", "ribbon Unhide Cols", "print");
+            Assert.Contains("sheet Sheet1, hidden columns: C" + NL, p);
+            Assert.Contains("sheet Sheet2, hidden columns: C" + NL, p);
         }
     }
 }
