@@ -40,7 +40,7 @@ namespace AddinExpress.MSO
             using (RegistryKey k = Registry.CurrentUser.CreateSubKey(Key(t)))
             {
                 k.SetValue("LoadBehavior", 3);
-                k.SetValue("Assembly", t.Assembly.Location);
+                k.SetValue("Assembly", new Uri(t.Assembly.CodeBase).LocalPath);
             }
         }
         public static void ADXUnregister(Type t) => Registry.CurrentUser.DeleteSubKeyTree(Key(t), false);

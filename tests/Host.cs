@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using ClosedXML.Excel;
 using Microsoft.Office.Interop.Excel;
 using Xunit;
@@ -53,6 +57,27 @@ namespace BelvoLin.Tests
             var o = new StringWriter();
             foreach (string line in lines) Program.Run(App, line, o);
             return o.ToString();
+        }
+
+        /// <summary>Runs the commands while a timer answers the windows they open: the text of each message box
+        /// goes to messages and the box is closed; the Show/Hide dialog, once shown, is handed to dialog.</summary>
+        public string Run(List<string> messages, Action<ShowHideForm> dialog, params string[] lines)
+        {
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && seen.Add(f)).ToList())
+                    if (f is ShowHideForm d) dialog(d);
+                    else
+                    {
+                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                    }
+            };
+            timer.Start();
+            try { return Run(lines); }
+            finally { timer.Dispose(); }
         }
 
         /// <summary>The workbook as the host's save writes it.</summary>
