@@ -39,10 +39,10 @@ namespace BelvoLin.Tests
             Assert.Equal("0.0", Formats(Sheet(host.Run("ribbon Pct as Fraction", "print"), "Sheet1"), 5)[3]);
             string p = host.Run("bar Pct/Frac", "print");
             Assert.Equal("0.0%", Formats(Sheet(p, "Sheet2"), 5)[3]);
-            Assert.Contains("bar Pct/Frac: enabled, adxMsoButtonUp" + NL, p);
+            Host.HasLines(p, "bar Pct/Frac: enabled, adxMsoButtonUp");
             p = host.Run("bar Pct/Frac", "bar Dec 3", "print");
             Assert.Equal("0.000", Formats(Sheet(p, "Sheet1"), 7)[7]);
-            Assert.Contains("bar Pct/Frac: enabled, adxMsoButtonDown" + NL, p);
+            Host.HasLines(p, "bar Pct/Frac: enabled, adxMsoButtonDown");
         }
 
         [Fact]

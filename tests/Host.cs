@@ -80,6 +80,12 @@ namespace BelvoLin.Tests
             finally { timer.Dispose(); }
         }
 
+        /// <summary>Each line stands whole in the host's print.</summary>
+        public static void HasLines(string print, params string[] lines)
+        {
+            foreach (string line in lines) Assert.Contains(line + Environment.NewLine, print);
+        }
+
         /// <summary>The workbook as the host's save writes it.</summary>
         public XLWorkbook Saved()
         {

@@ -23,12 +23,12 @@ namespace BelvoLin.Tests
         {
             string p = new Host(Host.Book(pct: "0.00%", edit: wb =>
                 wb.Worksheet("Sheet1").Cell(5, 4).Style.NumberFormat.Format = "General")).Run("print");
-            Assert.Contains("ribbon Flex View: disabled, pressed" + NL, p);
-            Assert.Contains("ribbon Print View: enabled, not pressed" + NL, p);
-            Assert.Contains("ribbon Pct as Fraction: enabled, not pressed" + NL, p);
-            Assert.Contains("bar Pct/Frac: enabled, adxMsoButtonUp" + NL, p);
-            Assert.Contains("ribbon Dec: enabled, item 2" + NL, p);
-            Assert.Contains("bar Dec: enabled, item 2" + NL, p);
+            Host.HasLines(p, "ribbon Flex View: disabled, pressed",
+                "ribbon Print View: enabled, not pressed",
+                "ribbon Pct as Fraction: enabled, not pressed",
+                "bar Pct/Frac: enabled, adxMsoButtonUp",
+                "ribbon Dec: enabled, item 2",
+                "bar Dec: enabled, item 2");
         }
 
         [Fact]
@@ -39,12 +39,12 @@ namespace BelvoLin.Tests
                 wb.Worksheet("Sheet1").Column(3).Unhide();
                 wb.Worksheet("Sheet2").Column(3).Unhide();
             })).Run("print", "bar Pct/Frac");
-            Assert.Contains("ribbon Print View: disabled, pressed" + NL, p);
-            Assert.Contains("ribbon Flex View: enabled, not pressed" + NL, p);
-            Assert.Contains("ribbon Pct as Fraction: disabled, pressed" + NL, p);
-            Assert.Contains("bar Pct/Frac: disabled, adxMsoButtonDown" + NL, p);
-            Assert.Contains("ribbon Dec: enabled, item 1" + NL, p);
-            Assert.Contains("bar Dec: enabled, item 1" + NL, p);
+            Host.HasLines(p, "ribbon Print View: disabled, pressed",
+                "ribbon Flex View: enabled, not pressed",
+                "ribbon Pct as Fraction: disabled, pressed",
+                "bar Pct/Frac: disabled, adxMsoButtonDown",
+                "ribbon Dec: enabled, item 1",
+                "bar Dec: enabled, item 1");
             Assert.EndsWith("Pct/Frac is disabled" + NL, p);
         }
 
@@ -52,11 +52,11 @@ namespace BelvoLin.Tests
         public void PrintViewHidesAAndBAndShowsCOnTableSheetsOnly()
         {
             string p = new Host().Run("ribbon Print View", "print", "bar Copy Visible");
-            Assert.Contains("sheet Sheet1, hidden columns: A B" + NL, p);
-            Assert.Contains("sheet Sheet2, hidden columns: A B" + NL, p);
-            Assert.Contains("sheet Plain, hidden columns:" + NL, p);
-            Assert.Contains("ribbon Print View: disabled, pressed" + NL, p);
-            Assert.Contains("ribbon Flex View: enabled, not pressed" + NL, p);
+            Host.HasLines(p, "sheet Sheet1, hidden columns: A B",
+                "sheet Sheet2, hidden columns: A B",
+                "sheet Plain, hidden columns:",
+                "ribbon Print View: disabled, pressed",
+                "ribbon Flex View: enabled, not pressed");
             Assert.EndsWith("Copy Visible is disabled" + NL, p);
         }
 
@@ -65,11 +65,11 @@ namespace BelvoLin.Tests
         {
             var host = new Host();
             string p = host.Run("ribbon Print View", "bar Flex View", "print");
-            Assert.Contains("sheet Sheet1, hidden columns: A C" + NL, p);
-            Assert.Contains("sheet Sheet2, hidden columns: A C" + NL, p);
-            Assert.Contains("sheet Plain, hidden columns:" + NL, p);
-            Assert.Contains("ribbon Flex View: disabled, pressed" + NL, p);
-            Assert.Contains("ribbon Print View: enabled, not pressed" + NL, p);
+            Host.HasLines(p, "sheet Sheet1, hidden columns: A C",
+                "sheet Sheet2, hidden columns: A C",
+                "sheet Plain, hidden columns:",
+                "ribbon Flex View: disabled, pressed",
+                "ribbon Print View: enabled, not pressed");
             Assert.Contains("bar Copy Visible: enabled", p);
         }
 
@@ -77,17 +77,17 @@ namespace BelvoLin.Tests
         public void HideColumnsHidesEachAreaOfTheSelectionOnEveryTableSheet()
         {
             string p = new Host().Run("select Sheet1!E1:F1,H1", "bar Hide Cols", "print");
-            Assert.Contains("sheet Sheet1, hidden columns: C E F H" + NL, p);
-            Assert.Contains("sheet Sheet2, hidden columns: C E F H" + NL, p);
-            Assert.Contains("sheet Plain, hidden columns:" + NL, p);
+            Host.HasLines(p, "sheet Sheet1, hidden columns: C E F H",
+                "sheet Sheet2, hidden columns: C E F H",
+                "sheet Plain, hidden columns:");
         }
 
         [Fact]
         public void UnhideColsShowsColumnsFromDOnAndLeavesAToC()
         {
             string p = new Host().Run("select Sheet2!D1:H1", "ribbon Hide Columns", "ribbon Unhide Cols", "print");
-            Assert.Contains("sheet Sheet1, hidden columns: C" + NL, p);
-            Assert.Contains("sheet Sheet2, hidden columns: C" + NL, p);
+            Host.HasLines(p, "sheet Sheet1, hidden columns: C",
+                "sheet Sheet2, hidden columns: C");
         }
     }
 }
