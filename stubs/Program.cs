@@ -68,7 +68,6 @@ namespace Microsoft.Office.Interop.Excel
             Workbook book = app.ActiveWorkbook;
             var all = app.AddIns.SelectMany(m => m.GetContainer().Components.OfType<ADXComponent>())
                 .Where(x => x.Caption != null && !(x is ADXRibbonItem)).ToList();
-            var controls = all.Where(x => (x is ADXRibbonControl) == (w[0] == "ribbon")).ToList();
             switch (w[0])
             {
                 case "select":
@@ -80,6 +79,7 @@ namespace Microsoft.Office.Interop.Excel
                 case "ribbon":
                 case "bar":
                     string item = null;
+                    var controls = all.Where(x => (x is ADXRibbonControl) == (w[0] == "ribbon")).ToList();
                     ADXComponent c = controls.FirstOrDefault(x => x.Caption == rest);
                     int sp = rest.LastIndexOf(' ');
                     if (c == null && sp > 0)
