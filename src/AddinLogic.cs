@@ -104,9 +104,9 @@ namespace BelvoLin
                 if (!chgct)
                 {   string sigline = GetUncleSig(olws);
                     // The A1 comment text is read from index 15; its character there decides
-                    // whether the fraction/percent toggle is enabled. A shorter signature throws
-                    // here.
-                    sigline = sigline.Substring(15);
+                    // whether the fraction/percent toggle is enabled. A shorter signature is
+                    // padded with spaces, so its toggle is disabled.
+                    sigline = sigline.PadRight(16).Substring(15);
                     if (sigline[0] == '1') bPctFracEnabled = true;
                     else bPctFracEnabled = false;
                     mainmod.adxPctFracCheckBox.Enabled = bPctFracEnabled;

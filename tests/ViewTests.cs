@@ -49,6 +49,15 @@ namespace BelvoLin.Tests
         }
 
         [Fact]
+        public void ActivationWithACommentShorterThanTheSignatureDisablesTheToggle()
+        {
+            string p = new Host(Host.Book(sig: "Note")).Run("print");
+            Host.HasLines(p, "ribbon Flex View: disabled, pressed",
+                "ribbon Pct as Fraction: disabled, not pressed",
+                "bar Pct/Frac: disabled, adxMsoButtonUp");
+        }
+
+        [Fact]
         public void PrintViewHidesAAndBAndShowsCOnTableSheetsOnly()
         {
             string p = new Host().Run("ribbon Print View", "print", "bar Copy Visible");
