@@ -349,11 +349,11 @@ namespace BelvoLin {
         }
         
         private void adxShowHideButton_OnClick(object sender, IRibbonControl control, bool pressed) {
-            alogic.DoShowHide();
+            alogic?.DoShowHide();
         }
         
         private void adxCopyVisibleRowsButton_OnClick(object sender, IRibbonControl control, bool pressed) {
-            alogic.CopyVisible();
+            alogic?.CopyVisible();
         }
         
         public bool bCopyVisibleEnabled {
@@ -363,7 +363,7 @@ namespace BelvoLin {
         }
         
         private void adxPrintViewButton_OnClick(object sender, IRibbonControl control, bool pressed) {
-            alogic.PrintView();
+            alogic?.PrintView();
         }
         
         public bool bPrintViewEnabled {
@@ -379,7 +379,7 @@ namespace BelvoLin {
         }
         
         private void adxFlexViewButton_OnClick(object sender, IRibbonControl control, bool pressed) {
-            alogic.FlexView();
+            alogic?.FlexView();
         }
         
         public bool bFlexViewEnabled {
@@ -395,23 +395,23 @@ namespace BelvoLin {
         }
         
         private void adxShowHideCBButton_Click(object sender) {
-            alogic.DoShowHide();
+            alogic?.DoShowHide();
         }
         
         private void adxCopyVisibleCBButton_Click(object sender) {
-            alogic.CopyVisible();
+            alogic?.CopyVisible();
         }
         
         private void adxPasteButton_OnClick(object sender, IRibbonControl control, bool pressed) {
-            alogic.Paste();
+            alogic?.Paste();
         }
         
         private void adxPrintViewCBButton_Click(object sender) {
-            alogic.PrintView();
+            alogic?.PrintView();
         }
         
         private void adxFlexViewCBButton_Click(object sender) {
-            alogic.FlexView();
+            alogic?.FlexView();
         }
         
         private void adxExcelEvents_WorkbookActivate(object sender, object hostObj) {
@@ -419,37 +419,38 @@ namespace BelvoLin {
         }
         
         private void decDropDown_OnAction(object sender, IRibbonControl Control, string selectedId, int selectedIndex) {
-        	alogic.SetPctDecimals(selectedIndex, true, false, false);
+        	alogic?.SetPctDecimals(selectedIndex, true, false, false);
         }
         
         private void adxPctFracCheckBox_OnClick(object sender, IRibbonControl control, bool pressed) {
-			alogic.SetPctDecimals(0, false, pressed, true);
+			alogic?.SetPctDecimals(0, false, pressed, true);
         }
         
         private void pctFracCmdBarButton_Click(object sender) {
+			if (alogic == null) return;
 			alogic.SetPctDecimals(0, false, !alogic.bPctFrac, true);
 			pctFracCmdBarButton.State = alogic.bPctFrac ? ADXMsoButtonState.adxMsoButtonDown : ADXMsoButtonState.adxMsoButtonUp;
         }
         
         private void pctDecimals_Change(object sender) {
 			ADXCommandBarDropDownList dd = sender as ADXCommandBarDropDownList;
-			alogic.SetPctDecimals(dd.ListIndex - 1, true, false, false);
+			alogic?.SetPctDecimals(dd.ListIndex - 1, true, false, false);
         }
         
         private void adxHideColumnsButton_OnClick(object sender, IRibbonControl control, bool pressed) {
-            alogic.HideSelectionColumns();
+            alogic?.HideSelectionColumns();
         }
         
         private void hideColumnsButton_Click(object sender) {
-            alogic.HideSelectionColumns();
+            alogic?.HideSelectionColumns();
         }
         
         private void unhideColumnsButton_OnClick(object sender, IRibbonControl control, bool pressed) {
-            alogic.UnhideAllColumns();
+            alogic?.UnhideAllColumns();
         }
         
         private void unhideColumnsCmdBarButton_Click(object sender) {
-            alogic.UnhideAllColumns();
+            alogic?.UnhideAllColumns();
         }
     }
 }

@@ -1,8 +1,9 @@
 // The host's part: a short program that plays Excel. It registers an add-in as regasm does, loads the
-// registered add-ins, opens a workbook and runs commands read from standard input, one a line.
+// registered add-ins, opens a workbook, if one is given, and runs commands read from standard input, one a line.
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Reflection;
@@ -15,12 +16,12 @@ namespace Microsoft.Office.Interop.Excel
         [STAThread]
         public static void Main(string[] args)
         {
-            if (args[0] == "/register" || args[0] == "/unregister")
+            if (args.Length > 0 && (args[0] == "/register" || args[0] == "/unregister"))
             {
                 Register(args[1], args[0] == "/register");
                 return;
             }
-            _Application app = Start(args[0]);
+            _Application app = Start(args.FirstOrDefault());
             string line;
             while ((line = Console.ReadLine()) != null) Run(app, line, Console.Out);
         }
@@ -34,7 +35,7 @@ namespace Microsoft.Office.Interop.Excel
                     if (m.IsDefined(attr)) m.Invoke(null, new object[] { t });
         }
 
-        /// <summary>Loads and connects each registered add-in, then opens the book and activates it.</summary>
+        /// <summary>Loads and connects each registered add-in, then opens the book, if one is given, and activates it.</summary>
         public static _Application Start(string book)
         {
             var app = new _Application();
@@ -50,6 +51,7 @@ namespace Microsoft.Office.Interop.Excel
                         ADXAddinModule.CurrentInstance = module;
                         app.AddIns.Add(module);
                     }
+            if (book == null) return app;
             app.ActiveWorkbook = new Workbook(app, book);
             Raise(Console.Out, () =>
             {
@@ -92,7 +94,7 @@ namespace Microsoft.Office.Interop.Excel
                     else Raise(o, () => { if (!c.Use(item)) o.WriteLine(c.Caption + " has no item " + item); });
                     break;
                 case "print":
-                    foreach (Worksheet s in book.Worksheets)
+                    foreach (Worksheet s in book?.Worksheets ?? new List<Worksheet>())
                     {
                         o.WriteLine("sheet " + s.Name + ", hidden columns:" + string.Concat(
                             s.Ws.Columns().Where(col => col.IsHidden).Select(col => " " + col.ColumnLetter())));

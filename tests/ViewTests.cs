@@ -58,6 +58,14 @@ namespace BelvoLin.Tests
         }
 
         [Fact]
+        public void ControlsUsedBeforeAnyWorkbookIsActivatedDoNothing()
+        {
+            string p = new Host(null).Run("ribbon Show/Hide Rows", "bar Copy Visible", "ribbon Paste", "bar Print View",
+                "ribbon Flex View", "ribbon Dec 2", "bar Dec 3", "ribbon Pct as Fraction", "bar Pct/Frac", "bar Hide Cols", "ribbon Unhide Cols");
+            Assert.Equal("", p);
+        }
+
+        [Fact]
         public void PrintViewHidesAAndBAndShowsCOnTableSheetsOnly()
         {
             string p = new Host().Run("ribbon Print View", "print", "bar Copy Visible");
