@@ -319,6 +319,7 @@ namespace BelvoLin
 				// Any invalid row on a sheet stops the dialog before it is shown.
 				if (probleme) 
 				{	MessageBox.Show("Can not display show/hide dialog because of errors");
+					showHideForm.Dispose();
 					return;
 				}
 			}
