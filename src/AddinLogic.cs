@@ -126,7 +126,6 @@ namespace BelvoLin
                 // find first percent row and get decimal count
                 Excel.Range wholerange = olws.UsedRange;
 				int rows = wholerange.Rows.Count;
-				int cols = wholerange.Columns.Count;
 				for (int i = 0; i < rows; i++)
 				{	Excel.Range currrow = (Excel.Range)wholerange.Rows[i+1, Missing.Value];
 					Excel.Range cr = (Excel.Range)currrow.Cells[1, Missing.Value];	
@@ -275,7 +274,6 @@ namespace BelvoLin
 
 		private string modformat (int nd, bool bPct)
 		{	// construct new text for NumberFormat
-			string  newfmt = string.Empty;
 			string dfs = "0";
 			if (nd > 0) dfs += ".";
 			for (int i=0; i < nd; i++) dfs += "0";
@@ -324,7 +322,6 @@ namespace BelvoLin
 				}
 			}
 			// superimpose what is checked onto the form
-			int chks = Checks.Count;
 			int ypos = 10;
 			int xpos = 50;
 			// Boxes are stacked 30 pixels apart and the buttons are placed just below the last
