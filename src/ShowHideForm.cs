@@ -35,7 +35,7 @@ namespace BelvoLin
         }
 
         /// <summary>
-        /// DialogResult.Cancel likewise closes the form after FormCancel returns.
+        /// The designer sets DialogResult.Cancel on this button, so the form closes after FormCancel returns.
         /// </summary>
         private void shFormCancel_Click(object sender, EventArgs e)
         {
