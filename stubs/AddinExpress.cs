@@ -18,7 +18,8 @@ namespace AddinExpress.MSO
 
     /// <summary>The Office ribbons a control shows on; the add-in gives the number.</summary>
     public enum ADXRibbons { }
-    public enum ADXOfficeHostApp { Excel = 1 }
+    /// <summary>The Office hosts the add-in supports; the add-in gives the number.</summary>
+    public enum ADXOfficeHostApp { }
     public enum ADXMsoButtonState { adxMsoButtonUp, adxMsoButtonDown }
     public enum ADXMsoComboStyle { msoComboLabel }
 
